@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DataBrick : MonoBehaviour {
+	void OnCollisionEnter2D(Collision2D col){
+			Destroy(gameObject);
+	}
+}
