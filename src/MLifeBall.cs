@@ -8,7 +8,7 @@ public class MLifeBall : MonoBehaviour
 
 	private GameObject paddle;
 	private Vector3 paddleToBallVector;
-	private bool hasStarted = false;
+	private bool hasStarted = true;
 
 	public GameObject explosion;
 	public GameManagerM gameManager;
@@ -25,7 +25,6 @@ public class MLifeBall : MonoBehaviour
 
 	void Start ()
 	{
-		// Start never sets paddle, so the paddle lock in Update depends on hasStarted.
 		rb = GetComponent<Rigidbody2D>();
 		switch (GameControl.control.ddosballLevel)
 		{
@@ -47,7 +46,6 @@ public class MLifeBall : MonoBehaviour
 
 	void Update ()
 	{
-		// paddle is never assigned here, so this branch reads a null reference if it runs.
 		if (!hasStarted) 
 		{
 			//Lock the ball relative to the paddle

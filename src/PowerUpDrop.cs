@@ -45,6 +45,8 @@ public class PowerUpDrop : MonoBehaviour
     // OutOfControls Menu
     public void Guns()
     {
+        //PowerUp_GunsOut1
+        GameManagerM.gunsOut = true;
     }
     // OverChared Menu
     public void Ultra()

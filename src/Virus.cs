@@ -156,12 +156,14 @@ public class Virus : MonoBehaviour
         {
             // If small and large both arrive in the same frame, large is applied second and wins.
             currentPaddleState = PaddleState.small;
+            StartCoroutine(PaddleTimer());
             small = false;
         }
         //size increase
         if (large == true)
         {
             currentPaddleState = PaddleState.large;
+            StartCoroutine(PaddleTimer());
             large = false;
         }
         //speed slow powerup
