@@ -100,16 +100,14 @@ namespace UnityEngine
 
 	public struct Bounds
 	{
-		public Vector3 center { get; }
-		public Vector3 size { get; }
-		public Bounds (Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public Vector3 size { get; internal set; }
 	}
 
 	public class Collider2D : Behaviour
 	{
 		/// <summary>Set by the host, as the collider's shape would give it.</summary>
 		public Vector2 size = new Vector2(1f, 1f);
-		public Bounds bounds { get { return new Bounds(transform.position, size); } }
+		public Bounds bounds { get { return new Bounds { size = size }; } }
 	}
 
 	public class Collision2D

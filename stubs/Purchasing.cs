@@ -8,8 +8,8 @@ namespace UnityEngine.Purchasing
 {
 	public enum ProductType { Consumable, NonConsumable, Subscription }
 	public enum PurchaseProcessingResult { Complete, Pending }
-	public enum PurchaseFailureReason { PaymentDeclined, ProductUnavailable }
-	public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable }
+	public enum PurchaseFailureReason { PaymentDeclined }
+	public enum InitializationFailureReason { PurchasingUnavailable }
 
 	public interface IPurchasingModule { }
 	public interface IExtensionProvider { }
@@ -35,10 +35,9 @@ namespace UnityEngine.Purchasing
 
 	public class ProductDefinition
 	{
-		internal ProductDefinition (string id, ProductType type) { this.id = storeSpecificId = id; this.type = type; }
+		internal ProductDefinition (string id) { this.id = storeSpecificId = id; }
 		public string id { get; }
 		public string storeSpecificId { get; }
-		public ProductType type { get; }
 	}
 
 	public class Product
@@ -68,7 +67,7 @@ namespace UnityEngine.Purchasing
 
 		public ConfigurationBuilder AddProduct (string id, ProductType type)
 		{
-			products.Add(new ProductDefinition(id, type));
+			products.Add(new ProductDefinition(id));
 			return this;
 		}
 	}
