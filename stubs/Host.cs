@@ -37,7 +37,7 @@ namespace EngineHost
 
 		static bool Runs (MonoBehaviour b)
 		{
-			return b.enabled && b.gameObject.activeSelf && b.gameObject.inScene && !b.gameObject.destroyed;
+			return b.enabled && b.gameObject.activeSelf && !b.gameObject.destroyed;
 		}
 
 		/// <summary>An object outside the scene, for Instantiate to copy.</summary>
@@ -60,7 +60,6 @@ namespace EngineHost
 				while (invokes.Contains(i) && Time.time >= i.next)
 				{
 					i.next += i.rate;
-					if (i.rate <= 0) invokes.Remove(i);
 					Send(i.owner, i.method);
 				}
 			Input.mouseUp = false;
