@@ -108,7 +108,12 @@ namespace UnityEngine
 
 		public T GetComponent<T> () { return components.OfType<T>().FirstOrDefault(); }
 
-		public void SetActive (bool value) { activeSelf = value; }
+		/// <summary>Hiding an object stops the coroutines of its behaviours, as the engine does.</summary>
+		public void SetActive (bool value)
+		{
+			activeSelf = value;
+			if (!value) Host.routines.RemoveAll(r => r.owner.gameObject == this);
+		}
 
 		public static GameObject Find (string name) { return Host.Active().FirstOrDefault(g => g.name == name); }
 

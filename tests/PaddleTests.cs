@@ -72,6 +72,14 @@ public class PaddleTests : World
 		Assert.True(powers.sparks.activeSelf);
 		Host.Run(7.1f);
 		Assert.False(powers.sparks.activeSelf);
+		Host.Run(2f);
+		PowerUpDrop again = Add<PowerUpDrop>("Drop");
+		again.pUPNum = 8;
+		Host.Contact(again.gameObject, paddle);
+		Host.Run(6.9f);
+		Assert.True(powers.sparks.activeSelf);
+		Host.Run(0.2f);
+		Assert.False(powers.sparks.activeSelf);
 	}
 
 	[Fact]
