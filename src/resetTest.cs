@@ -10,6 +10,7 @@ public class resetTest : MonoBehaviour {
 	/// </summary>
 	public void ByBy(){
 		GameControl.control.ctrlPaddleLevel = 0;
+		GameControl.control.ctrlPaddleUlocked = false;
 		GameControl.control.virusPaddleLevel = 0;
 		GameControl.control.virusballLevel = 0;
 		GameControl.control.virusPaddleUnlocked = false;

@@ -64,15 +64,16 @@ public class ProgressTests : World
 	public void ResetClearsProgressAndScoresInBothFiles ()
 	{
 		control.gmMoney = 500; control.gameLevel = 4; control.surgePaddleUnlocked = true; control.surgePaddleLevel = 2;
-		control.duel = true; control.virusballLevel = 1;
+		control.duel = true; control.virusballLevel = 1; control.ctrlPaddleUlocked = true;
 		scores.lvlScore[7] = 800;
 
 		Add<resetTest>().ByBy();
-		control.gmMoney = 9; control.gameLevel = 9; control.duel = true; scores.lvlScore[7] = 9;
+		Assert.False(control.ctrlPaddleUlocked);
+		control.gmMoney = 9; control.gameLevel = 9; control.duel = true; control.ctrlPaddleUlocked = true; scores.lvlScore[7] = 9;
 		control.Load();
 		scores.Load();
 
 		Assert.Equal((0, 0, 0, 0, 0), (control.gmMoney, control.gameLevel, control.surgePaddleLevel, control.virusballLevel, scores.lvlScore[7]));
-		Assert.False(control.surgePaddleUnlocked || control.duel);
+		Assert.False(control.surgePaddleUnlocked || control.duel || control.ctrlPaddleUlocked);
 	}
 }
