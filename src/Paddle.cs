@@ -39,6 +39,7 @@ public class Paddle : MonoBehaviour {
 			Guns();
 			gunsUp = true;
 			firing = true;
+			timer = 0;
 			FireRate();
 			// Clears the flag after handling it so the gun power-up starts only once per pickup.
 			GameManagerM.gunsOut = false;
@@ -91,8 +92,9 @@ public class Paddle : MonoBehaviour {
 	{
 		if (firing)
 		{
-			// Fires almost at once, then every 0.5 seconds; a second pickup while active adds
-			// another repeating call.
+			// Fires almost at once, then every 0.5 seconds; a second pickup while active replaces
+			// the running call.
+			CancelInvoke("ShootGunz");
 			InvokeRepeating("ShootGunz", 0.0001f, 0.5f);
 		}
 		else

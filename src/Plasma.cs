@@ -15,6 +15,7 @@ public class Plasma : MonoBehaviour {
 	private bool ultraUp, laserShooting;
 	private bool gunsUp, firing;
 	private float timer;
+	private Coroutine slowing;
 	public float speed = 10f;
 
 	public GameObject laser;
@@ -39,10 +40,12 @@ public class Plasma : MonoBehaviour {
 	void Update () {
 
 		// Slows the paddle for four seconds; the flag is cleared so one pickup starts a single
-		// slowdown.
+		// slowdown, and a new pickup stops the running one so its end cannot cut this one short.
 		if(GameManagerM.slowP)
 		{
-			StartCoroutine(SlowPad());
+			if (slowing != null)
+				StopCoroutine(slowing);
+			slowing = StartCoroutine(SlowPad());
 			GameManagerM.slowP = false;
 		}
 		
@@ -57,6 +60,7 @@ public class Plasma : MonoBehaviour {
 			Guns();
 			gunsUp = true;
 			firing = true;
+			timer = 0;
 			FireRate();
 			GameManagerM.gunsOut = false;
 		}
@@ -112,7 +116,9 @@ public class Plasma : MonoBehaviour {
 {
     if (firing)
     {
-        // Fires almost at once, then every 0.5 seconds until gunTimer runs out.
+        // Fires almost at once, then every 0.5 seconds until gunTimer runs out; a second pickup
+        // replaces the running shot.
+        CancelInvoke("ShootGunz");
         InvokeRepeating("ShootGunz", 0.0001f, 0.5f);
     }
     else

@@ -58,6 +58,7 @@ public class Virus : MonoBehaviour
     public GameObject explosion;
     public GameObject ultra;
     public float speed = 50f;
+    private Coroutine speedChange;
     public static bool SpeedP = false;
 
     // Start is called before the first frame update
@@ -146,9 +147,11 @@ public class Virus : MonoBehaviour
         //speed power up
         if (SpeedP == true)
         {
-            // SpeedPad and SlowPad both restore 50 when they end, so whichever finishes first
-            // resets speed even while the other is still running.
-            this.StartCoroutine(SpeedPad());
+            // SpeedPad and SlowPad both restore 50 when they end, so a new speed or slow pickup
+            // stops the running one before it can reset speed early.
+            if (speedChange != null)
+                StopCoroutine(speedChange);
+            speedChange = this.StartCoroutine(SpeedPad());
             SpeedP = false;
         }
         //size reduce
@@ -169,25 +172,28 @@ public class Virus : MonoBehaviour
         //speed slow powerup
         if (GameManagerM.slowP == true)
         {
-            this.StartCoroutine(SlowPad());
+            if (speedChange != null)
+                StopCoroutine(speedChange);
+            speedChange = this.StartCoroutine(SlowPad());
             GameManagerM.slowP = false;
         }
 
         //If larger size is enabled
         if (GameManagerM.large == true)
         {
-            largePaddle.SetActive(true);
-
+            currentPaddleState = PaddleState.large;
+            GameManagerM.large = false;
         }
        
         //gunz start
         if (GameManagerM.gunsOut == true)
         {
             // A pickup shows the gun sprite and starts the repeating shot. The timer below turns
-            // it off after gunTimer seconds.
+            // it off after gunTimer seconds, counted from the latest pickup.
             Guns();
             gunsUp = true;
             firing = true;
+            timer = 0f;
             FireRate();
 
             GameManagerM.gunsOut = false;
@@ -305,7 +311,9 @@ public class Virus : MonoBehaviour
         if (firing == true)
         {
             // The method is named by string, so renaming ShootGunz breaks this without a compile
-            // error. The first volley fires almost at once, then one every 0.5 s.
+            // error. The first volley fires almost at once, then one every 0.5 s; a second pickup
+            // replaces the running shot.
+            CancelInvoke("ShootGunz");
             InvokeRepeating("ShootGunz", 0.0001f, 0.5f);
         }
         else

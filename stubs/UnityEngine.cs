@@ -157,6 +157,8 @@ namespace UnityEngine
 			return c;
 		}
 
+		public void StopCoroutine (Coroutine routine) { Host.routines.Remove(routine); }
+
 		public void InvokeRepeating (string methodName, float time, float repeatRate)
 		{
 			Host.invokes.Add(new Host.Invocation { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });

@@ -96,6 +96,7 @@ public class PaddleTests : World
 		Assert.Same(virus.paddle, look.sprite);
 		Assert.Equal(20, Clones("laser"));
 		Assert.Equal(new Vector2(0f, 10f), GameObject.Find("laser(Clone)").GetComponent<Rigidbody2D>().velocity);
+		SecondGunPickup();
 
 		foreach (bool large in new[] { true, false })
 		{
@@ -120,6 +121,25 @@ public class PaddleTests : World
 		Assert.Equal(4f, virus.speed);
 		Host.Run(4.1f);
 		Assert.Equal(50f, virus.speed);
+
+		Object.Destroy(virus.gameObject);
+		Host.Frame();
+		Add<Plasma>("Plasma").gameObject.AddComponent<SpriteRenderer>();
+		SecondGunPickup();
+	}
+
+	/// <summary>A second gun pickup 3 s into the first restarts the 5 s of guns at the same rate of fire.</summary>
+	static void SecondGunPickup ()
+	{
+		GameManagerM.gunsOut = true;
+		Host.Run(3f);
+		int shots = Clones("laser");
+		GameManagerM.gunsOut = true;
+		Host.Frame();
+		Host.Run(3.9f);
+		Assert.Equal(shots + 16, Clones("laser"));
+		Host.Run(2f);
+		Assert.Equal(shots + 20, Clones("laser"));
 	}
 
 	[Fact]
@@ -171,6 +191,8 @@ public class PaddleTests : World
 		Assert.False(core.darkMask.enabled);
 		core.Fire();
 		Assert.Equal((0, "0", true), (control.powerCore, Shown("PCNum"), core.darkMask.enabled));
+		core.Fire();
+		Assert.Equal((0, "0"), (control.powerCore, Shown("PCNum")));
 	}
 
 	[Fact]

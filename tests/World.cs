@@ -26,6 +26,8 @@ public abstract class World : IDisposable
 		GameManagerM.life = GameManagerM.powerCoreUse = GameManagerM.bricks = ScoreBoard.matchScore = 0;
 		GameManagerM.gunsOut = GameManagerM.Ultra = GameManagerM.large = GameManagerM.AMBall = GameManagerM.slowP = GameManagerM.paddleBoom = false;
 		Virus.small = Virus.large = Virus.multiBall = Virus.SpeedP = PowerUps.sparkUp = false;
+		foreach (Type first in new[] { typeof(PowerUps), typeof(Ability2CountDown) })
+			first.GetField("firstTime", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
 		GameObject keeper = new GameObject("GameControl");
 		control = keeper.AddComponent<GameControl>();
 		scores = keeper.AddComponent<SavedScore>();
