@@ -31,8 +31,9 @@ public class Ability1Count : MonoBehaviour {
 
 	public void Fire()
 	{
-		// Decrements without checking first, so firing at zero takes the count below zero.
-		GameControl.control.powerCore--;
+		// Spends a core only while one remains, so the count never goes below zero.
+		if (GameControl.control.powerCore > 0)
+			GameControl.control.powerCore--;
 		PCNum = GameObject.Find ("PCNum").GetComponent<UnityEngine.UI.Text>();
 		PCNum.text = GameControl.control.powerCore.ToString();
 		if (GameControl.control.powerCore <= 0)

@@ -7,7 +7,7 @@ public class Ability2CountDown : MonoBehaviour {
 	public Image darkMask;
 
 	/// <summary>
-	/// firstTime is never cleared, so each Start begins a fresh cooldown.
+	/// Only the first Start begins a cooldown; later instances and scene loads keep the running one.
 	/// </summary>
 	static bool firstTime = true;
 	/// <summary>
@@ -21,6 +21,7 @@ public class Ability2CountDown : MonoBehaviour {
 	void Start () {
 		if(firstTime)
 		{
+			firstTime = false;
 			GunsFired ();
 		}
 	}

@@ -33,8 +33,8 @@ public class Brick : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-		// Only "Breakable" bricks count toward brickCount, yet every brick that breaks subtracts
-		// from it in OnHit.
+		// Only "Breakable" bricks count toward brickCount, and only they subtract from it in
+		// OnHit.
 		inv = (this.tag == "Breakable");
 		if(inv)
 		brickCount++;
@@ -103,6 +103,7 @@ public class Brick : MonoBehaviour
         MaxHits = hitSprites.Length + 1;
         if (timesHit >= MaxHits)
         {
+			if(inv)
 			brickCount--;
             GameObject smokePuffx = Instantiate(smoke, transform.position, Quaternion.identity);
             DropRate();

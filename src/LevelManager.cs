@@ -44,10 +44,11 @@ public class LevelManager : MonoBehaviour
 
     public void NextLevel()
     {
-        // Does not update currentLevel or reset the time scale, so the loaded level keeps the old
-        // number and any pause.
+        // Does not update currentLevel; EndGame.NextLevel on the end panel advances it. Resets the
+        // time scale, which the paused end screen froze.
         string lvlName = "Level" + (GameControl.control.currentLevel + 1);
         SceneManager.LoadScene(lvlName);  
+        Time.timeScale = 1f;
     }
 
     public void HighScore()

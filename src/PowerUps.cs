@@ -19,6 +19,7 @@ public class PowerUps : MonoBehaviour
     {
         if (firstTime)
         {
+            firstTime = false;
             GunsFired();
         }
     }

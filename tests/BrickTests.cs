@@ -13,9 +13,9 @@ public class BrickTests : World
 		ball = Make("Ball", "Ball");
 	}
 
-	static Brick NewBrick (Sprite[] hitSprites)
+	static Brick NewBrick (Sprite[] hitSprites, string tag = "Breakable")
 	{
-		Brick brick = Add<Brick>("Brick", "Breakable");
+		Brick brick = Add<Brick>("Brick", tag);
 		brick.gameObject.AddComponent<SpriteRenderer>();
 		brick.hitSprites = hitSprites;
 		GameObject up = Host.Prefab("Up"), down = Host.Prefab("Down");
@@ -41,6 +41,13 @@ public class BrickTests : World
 		Assert.False(brick);
 		Assert.NotNull(GameObject.Find("smoke(Clone)"));
 		Assert.Equal((200, "200"), (ScoreBoard.matchScore, Shown("Score")));
+
+		Brick uncounted = NewBrick(new Sprite[0], "Untagged");
+		int counted = Brick.brickCount;
+		Host.Contact(ball, uncounted.gameObject);
+		Host.Frame();
+		Assert.False(uncounted);
+		Assert.Equal(counted, Brick.brickCount);
 	}
 
 	[Fact]

@@ -179,8 +179,9 @@ public class MatchTests : World
 		Assert.False(level);
 		Assert.True(control);
 
+		Time.timeScale = 0f;
 		levels.NextLevel();
-		Assert.Equal("Level4", SceneManager.GetActiveScene().name);
+		Assert.Equal(("Level4", 1f), (SceneManager.GetActiveScene().name, Time.timeScale));
 		levels.RepeatLevel();
 		Assert.Equal("Level3", SceneManager.GetActiveScene().name);
 		foreach (var (open, scene) in new (System.Action, string)[] { (levels.LevelMenu, "LevelSelect"), (levels.HighScore, "TestGameServices"), (levels.StartScreen, "Start") })
