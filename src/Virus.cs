@@ -193,7 +193,7 @@ public class Virus : MonoBehaviour
             Guns();
             gunsUp = true;
             firing = true;
-            timer = 0f;
+            timer = 0;
             FireRate();
 
             GameManagerM.gunsOut = false;
