@@ -6,7 +6,7 @@ public interface Result {
 }
 
 public interface ResultCallback<R> where R : Result {
-    void onResult(R arg_Result_1);
+    void onResult(R result);
 }
 }
 #endif

@@ -4,7 +4,7 @@ namespace Com.Google.Android.Gms.Games.Stats {
 using GoogleApiClient = Com.Google.Android.Gms.Common.Api.GoogleApiClient;
 
 public interface Stats {
-	Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+	Com.Google.Android.Gms.Common.Api.PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool arg_bool_2);
 }
 
 public interface Stats_LoadPlayerStatsResult : Com.Google.Android.Gms.Common.Api.Result {
